@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Xunit;
+
+namespace Library.Tests
+{
+    public class LabelTests
+    {
+        private static string Render(string forIDs)
+        {
+            var page = new Page();
+            page.Controls.Add(new TextBox { ID = "Day" });
+            page.Controls.Add(new TextBox { ID = "Month" });
+            var label = new Library.Label { For = forIDs, Text = "Date" };
+            page.Controls.Add(label);
+            var writer = new StringWriter();
+            label.RenderControl(new HtmlTextWriter(writer));
+            return writer.ToString();
+        }
+
+        [Fact]
+        public void RendersForOneControl()
+        {
+            Assert.Equal("<label for=\"Day\">Date</label>", Render("Day"));
+        }
+
+        [Fact]
+        public void RendersForCommaList()
+        {
+            Assert.Equal("<label for=\"Day,Month\">Date</label>", Render("Day,Month"));
+        }
+
+        [Fact]
+        public void UnknownIDThrows()
+        {
+            var e = Assert.Throws<Exception>(() => Render("Day,Year"));
+            Assert.Equal("For properties contain id cannot be found.", e.Message);
+        }
+    }
+}
