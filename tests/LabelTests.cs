@@ -13,7 +13,7 @@ namespace Library.Tests
             var page = new Page();
             page.Controls.Add(new TextBox { ID = "Day" });
             page.Controls.Add(new TextBox { ID = "Month" });
-            var label = new Library.Label { For = forIDs, Text = "Date" };
+            var label = new Label { For = forIDs, Text = "Date" };
             page.Controls.Add(label);
             var writer = new StringWriter();
             label.RenderControl(new HtmlTextWriter(writer));

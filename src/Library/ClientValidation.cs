@@ -26,7 +26,7 @@ namespace Library
          Category("Validation"),
          DefaultValue("Black"),
          TypeConverter(typeof(ColorConverter))]
-        public Color ValidColor { get; set; }
+        public Color ValidColor { get; set; } = Color.Black;
 
         [Localizable(false),
          Browsable(true),
@@ -34,14 +34,14 @@ namespace Library
          Category("Validation"),
          DefaultValue("Red"),
          TypeConverter(typeof(ColorConverter))]
-        public Color InvalidColor { get; set; }
+        public Color InvalidColor { get; set; } = Color.Red;
 
         [Localizable(false),
          Browsable(true),
          Bindable(true),
          Category("Validation"),
          DefaultValue("")]
-        public string ValidationGroup { get; set; }
+        public string ValidationGroup { get; set; } = "";
 
         protected override void OnLoad(EventArgs e)
         {
