@@ -22,7 +22,8 @@
             <br />
             <asp:Button ID="Send" Text="Send" ValidationGroup="Order" runat="server" />
         </asp:Panel>
-        <lib:ClientValidationBehavior TargetControlID="Panel1" ValidationGroup="Order" runat="server" />
+        <lib:ClientValidationBehavior TargetControlID="Panel1" ValidationGroup="Order" InvalidColor="#C00000"
+            runat="server" />
     </form>
 </body>
 </html>

@@ -10,11 +10,12 @@ namespace Library.Tests
     {
         private static string Render(string forIDs)
         {
-            var page = new Page();
-            page.Controls.Add(new TextBox { ID = "Day" });
-            page.Controls.Add(new TextBox { ID = "Month" });
+            var form = new UserControl { ID = "Form" };
+            new Page().Controls.Add(form);
+            form.Controls.Add(new TextBox { ID = "Day" });
+            form.Controls.Add(new TextBox { ID = "Month" });
             var label = new Label { For = forIDs, Text = "Date" };
-            page.Controls.Add(label);
+            form.Controls.Add(label);
             var writer = new StringWriter();
             label.RenderControl(new HtmlTextWriter(writer));
             return writer.ToString();
@@ -23,13 +24,19 @@ namespace Library.Tests
         [Fact]
         public void RendersForOneControl()
         {
-            Assert.Equal("<label for=\"Day\">Date</label>", Render("Day"));
+            Assert.Equal("<label for=\"Form_Day\">Date</label>", Render("Day"));
         }
 
         [Fact]
         public void RendersForCommaList()
         {
-            Assert.Equal("<label for=\"Day,Month\">Date</label>", Render("Day,Month"));
+            Assert.Equal("<label for=\"Form_Day,Form_Month\">Date</label>", Render("Day,Month"));
+        }
+
+        [Fact]
+        public void RendersWithoutFor()
+        {
+            Assert.Equal("<label>Date</label>", Render(null));
         }
 
         [Fact]

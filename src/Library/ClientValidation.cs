@@ -57,9 +57,9 @@ namespace Library
         protected override IEnumerable<ScriptDescriptor> GetScriptDescriptors(Control targetControl)
         {
             var d = new ScriptBehaviorDescriptor("Library.ClientValidationBehavior",
-                                                 this.Page.FindControl(this.TargetControlID).ClientID);
-            d.AddProperty("InvalidColor", this.InvalidColor.Name);
-            d.AddProperty("ValidColor", this.ValidColor.Name);
+                                                 targetControl.ClientID);
+            d.AddProperty("InvalidColor", ColorTranslator.ToHtml(this.InvalidColor));
+            d.AddProperty("ValidColor", ColorTranslator.ToHtml(this.ValidColor));
             d.AddProperty("ValidationGroup", this.ValidationGroup);
             d.AddProperty("CloseIcon",
                           this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Library.close.gif"));
@@ -116,15 +116,15 @@ namespace Library
                     foreach (var clientID in clientIDs)
                     {
                         if (sb.Length == 0)
-                            sb = sb + (this.Page.FindControl(clientID).ClientID);
+                            sb = sb + (this.FindControl(clientID).ClientID);
                         else
-                            sb = sb + "," + (this.Page.FindControl(clientID).ClientID);
+                            sb = sb + "," + (this.FindControl(clientID).ClientID);
                     }
                     return sb;
                 }
                 else
                 {
-                    return this.Page.FindControl(For).ClientID;
+                    return this.FindControl(For).ClientID;
                 }                
             }
             catch
@@ -135,7 +135,8 @@ namespace Library
 
         public override void RenderBeginTag(HtmlTextWriter writer)
         {
-            writer.AddAttribute(HtmlTextWriterAttribute.For, GetForClientIDs());
+            if (!String.IsNullOrEmpty(For))
+                writer.AddAttribute(HtmlTextWriterAttribute.For, GetForClientIDs());
             base.RenderBeginTag(writer);
         }
 
