@@ -111,16 +111,16 @@ namespace Library
             {
                 if (For.Contains(","))
                 {
-                    var clientIDs = For.Split(',');
-                    var sb = "";
-                    foreach (var clientID in clientIDs)
+                    var ids = For.Split(',');
+                    var clientIDs = "";
+                    foreach (var id in ids)
                     {
-                        if (sb.Length == 0)
-                            sb = sb + (this.FindControl(clientID).ClientID);
+                        if (clientIDs.Length == 0)
+                            clientIDs = clientIDs + this.FindControl(id).ClientID;
                         else
-                            sb = sb + "," + (this.FindControl(clientID).ClientID);
+                            clientIDs = clientIDs + "," + this.FindControl(id).ClientID;
                     }
-                    return sb;
+                    return clientIDs;
                 }
                 else
                 {
